@@ -47,6 +47,13 @@ public class LoggerTests : IDisposable
     }
 
     [Fact]
+    public void FullOverloadNamesItsCaller()
+    {
+        Logger.Log("hi", new UnityEngine.Object(), true);
+        Assert.Matches("^" + Stamped(nameof(FullOverloadNamesItsCaller)), output.ToString());
+    }
+
+    [Fact]
     public void LevelAndSwitchDropMessages()
     {
         foreach (var (level, enabled) in new[] { (LogLevel.Warning, true), (LogLevel.Error, true), (LogLevel.Info, false) })

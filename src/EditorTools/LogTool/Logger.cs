@@ -36,9 +36,13 @@ namespace LogSystem
         /// </summary>
         static string GetStackInfo()
         {
-            System.Diagnostics.StackTrace st = new System.Diagnostics.StackTrace(4, true);
+            System.Diagnostics.StackTrace st = new System.Diagnostics.StackTrace(true);
             var frameCnt = st.FrameCount;
             var sf = st.GetFrame(0);
+            for (int i = 1; i < frameCnt && sf.GetMethod().DeclaringType == typeof(Logger); i++)
+            {
+                sf = st.GetFrame(i);
+            }
             var md = sf.GetMethod();
 
             return string.Format("{0}.{1}():第{2}行", md.ReflectedType.Name, md.Name, sf.GetFileLineNumber());
