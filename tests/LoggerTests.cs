@@ -47,6 +47,16 @@ public class LoggerTests : IDisposable
     }
 
     [Fact]
+    public void NullMessageLogsAPlaceholder()
+    {
+        Logger.Log(null);
+        Logger.LogWarning(null);
+        Logger.LogError(null);
+        Assert.Matches(@"^\[.+\] Null @", output.ToString());
+        Assert.Equal(2, Regex.Matches(errors.ToString(), @"\] Null @").Count);
+    }
+
+    [Fact]
     public void FullOverloadNamesItsCaller()
     {
         Logger.Log("hi", new UnityEngine.Object(), true);

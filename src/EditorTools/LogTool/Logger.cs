@@ -103,7 +103,7 @@ namespace LogSystem
         {
             if (LogLv == LogLevel.Info && EnableLog)
             {
-                message = FormatMessage(message.ToString(), isShowStack);
+                message = FormatMessage((message ?? "Null").ToString(), isShowStack);
                 Debug.Log(message, context);
             }
         }
@@ -123,7 +123,7 @@ namespace LogSystem
         {
             if (LogLv <= LogLevel.Error && EnableLog)
             {
-                message = FormatMessage(message.ToString(), isShowStack);
+                message = FormatMessage((message ?? "Null").ToString(), isShowStack);
                 Debug.LogError(message, context);
             }
         }
@@ -143,7 +143,7 @@ namespace LogSystem
         {
             if (LogLv <= LogLevel.Warning && EnableLog)
             {
-                message = FormatMessage(message.ToString(), isShowStack);
+                message = FormatMessage((message ?? "Null").ToString(), isShowStack);
                 Debug.LogWarning(message, context);
             }
         }
